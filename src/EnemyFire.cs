@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class EnemyFire : MonoBehaviour
+{
+    public GameObject bullet;
+    public float speed;
+
+    Rigidbody clone;
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    // called when object become active
+    void OnEnable()
+    {
+         
+            // The tag is checked only at enable time. A later tag change does not stop firing
+            // until the object is disabled.
+            if (transform.root.tag == "Enemy")
+            InvokeRepeating("KK", 0.4f, 0.7f);
+        else
+            CancelInvoke("KK");
+
+
+
+
+    }
+
+    void OnDisable()
+    {
+        CancelInvoke("KK");
+
+    }
+    void KK()
+    {
+
+        GameObject fire = Instantiate(bullet, transform.position, transform.root.rotation) as GameObject;
+        fire.GetComponent<Rigidbody>().AddForce(transform.root.forward * 500f);
+        // Each bullet is removed after two seconds whether or not it hits.
+        Destroy(fire.gameObject, 2f);
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no spawn logic; enabling it neither moves the player nor spawns enemies.
+/// </summary>
+public class lvl29 : MonoBehaviour {
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}
