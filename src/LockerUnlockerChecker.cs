@@ -16,6 +16,7 @@ public class LockerUnlockerChecker : MonoBehaviour
         DisbaleAllClearLevelsLockForModeOne(noOfClearedLevelForMode1);
 
         lvlHandler = GameObject.Find("MenuHandler");
+        SplashScript.isMenuShown = true;
     }
 
     // Update is called once per frame

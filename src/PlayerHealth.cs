@@ -74,6 +74,7 @@ public class PlayerHealth : MonoBehaviour {
 		if (healthValue > 0) {
 
 			if(isVibrationOn){
+				Handheld.Vibrate();
 			}
 
 			soundObj.PlayerHitSound();

@@ -15,7 +15,7 @@ public class UnityAdsHandler : MonoBehaviour {
 	}
 
 	void InitializeUnityAd(){
-
+		Advertisement.Initialize (UtilityClass.Unity_AndroidID);
 	}
 
 
