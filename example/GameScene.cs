@@ -98,8 +98,7 @@ public static class GameScene
                     "slander" => Engine.Prefab("Slander"),
                     "slanderPos" or "salnderPos" or "slanderPosition" => slanderPos,
                     "mp5Gun" => mp5,
-                    "alertDialogCylinder" or "alertDialogMp5Gun" => MakeDialog(f.Name),
-                    "indicator" or "indicator14" or "alertArrow" => Make(f.Name, null, false),
+                    "indicator" or "indicator14" or "alertArrow" or "alertDialogCylinder" or "alertDialogMp5Gun" => Make(f.Name, null, false),
                     _ => null
                 };
                 if (value != null) f.SetValue(script, value);
@@ -122,13 +121,6 @@ public static class GameScene
         go.transform.SetParent(parent, false);
         go.SetActive(active);
         return go;
-    }
-
-    static GameObject MakeDialog(string name)
-    {
-        GameObject dialog = Make(name, null, false);
-        dialog.AddComponent<AlertDialogScript>();
-        return dialog;
     }
 
     static Gun MakeGun(string name, GameObject gunView, float fireRate, int damage)

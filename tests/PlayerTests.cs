@@ -129,6 +129,10 @@ public class PlayerTests
         tracker.OnPointerUp(new PointerEventData());
         Engine.Run(1f);
         Assert.Equal(ground, player.position.y);
+        tracker.OnPointerDown(new PointerEventData());
+        Engine.Run(0.2f);
+        tracker.OnPointerUp(new PointerEventData());
+        Assert.True(player.position.y > ground + 0.3f);
     }
 
     [Theory]
