@@ -293,7 +293,7 @@ namespace UnityEngine
         public bool isDone { get; internal set; }
     }
 
-    public enum ScreenOrientation { Unknown = 0, Portrait = 1, LandscapeLeft = 3 }
+    public enum ScreenOrientation { Unknown = 0, LandscapeLeft = 3 }
 
     public static class SleepTimeout
     {
