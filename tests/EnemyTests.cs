@@ -10,6 +10,14 @@ public class EnemyTests
     static GameObject Prefab(int kind) => Scene.Hub.GetComponent<lvl3>().myEnemy[kind];
     static GameObject Spawn(GameObject prefab, Vector3 position) => Object.Instantiate(prefab, position, Quaternion.identity);
 
+    static GameObject EnemyPrefab(string name, params System.Type[] parts)
+    {
+        GameObject enemy = Engine.Prefab(name);
+        enemy.tag = "Enemy";
+        foreach (System.Type part in parts) enemy.AddComponent(part);
+        return enemy;
+    }
+
     static status_withOutMecanim EnemyAt(string spawn) =>
         Scene.Enemies.First(e => e.transform.position == GameObject.Find(spawn).transform.position).GetComponent<status_withOutMecanim>();
 
@@ -81,14 +89,8 @@ public class EnemyTests
     public void A_bullet_hurts_the_terror_enemy_through_its_status()
     {
         Scene.Level(18);
-        GameObject terror = Engine.Prefab("TerrorL2");
-        terror.tag = "Enemy";
-        terror.AddComponent<SphereCollider>();
-        terror.AddComponent<Animation>();
-        terror.AddComponent<NavMeshAgent>();
-        Status_TerrorL2 prefabStatus = terror.AddComponent<Status_TerrorL2>();
-        prefabStatus.getHitAnimationName = new[] { "hit" };
-        terror.AddComponent<HitBody_TerrorL2>();
+        GameObject terror = EnemyPrefab("TerrorL2", typeof(SphereCollider), typeof(Animation), typeof(NavMeshAgent), typeof(Status_TerrorL2), typeof(HitBody_TerrorL2));
+        terror.GetComponent<Status_TerrorL2>().getHitAnimationName = new[] { "hit" };
         Status_TerrorL2 status = Spawn(terror, new Vector3(0f, 0f, 5f)).GetComponent<Status_TerrorL2>();
         Engine.Run(0.1f);
         Assert.Equal(80, status.Health);
@@ -162,11 +164,8 @@ public class EnemyTests
     public void A_toon_zombie_runs_when_near_and_attacks_in_reach()
     {
         Scene.Level(19);
-        GameObject toon = Engine.Prefab("ToonZombie");
-        toon.tag = "Enemy";
-        toon.AddComponent<NavMeshAgent>().speed = 1f;
-        toon.AddComponent<Animator>();
-        toon.AddComponent<ToonZombieAI>();
+        GameObject toon = EnemyPrefab("ToonZombie", typeof(NavMeshAgent), typeof(Animator), typeof(ToonZombieAI));
+        toon.GetComponent<NavMeshAgent>().speed = 1f;
         Animator anim = Spawn(toon, new Vector3(0f, 0f, -9f)).GetComponent<Animator>();
         Engine.Run(1.5f);
         Assert.True(anim.GetBool("isRun"));
@@ -196,12 +195,8 @@ public class EnemyTests
     public void A_terror_enemy_stops_within_ten_and_fires_while_it_sees_the_player()
     {
         Scene.Level(19);
-        GameObject terror = Engine.Prefab("Terror");
-        terror.tag = "Enemy";
-        terror.AddComponent<SphereCollider>();
-        terror.AddComponent<NavMeshAgent>();
-        terror.AddComponent<Animator>();
-        Enemy_Terror2AI ai = terror.AddComponent<Enemy_Terror2AI>();
+        GameObject terror = EnemyPrefab("Terror", typeof(SphereCollider), typeof(NavMeshAgent), typeof(Animator), typeof(Enemy_Terror2AI));
+        Enemy_Terror2AI ai = terror.GetComponent<Enemy_Terror2AI>();
         ai.firePoint = Child("FirePoint", terror);
         EnemyFire fire = ai.firePoint.AddComponent<EnemyFire>();
         fire.bullet = Missile();
@@ -220,12 +215,8 @@ public class EnemyTests
     public void An_alien_finds_the_player_and_strikes_by_hand_or_fires()
     {
         Scene.Level(19);
-        GameObject alien = Engine.Prefab("Alien");
-        alien.tag = "Enemy";
-        alien.AddComponent<NavMeshAgent>();
-        alien.AddComponent<Animator>();
-        alien.AddComponent<Animation>();
-        TaldaTro_Alien_AI ai = alien.AddComponent<TaldaTro_Alien_AI>();
+        GameObject alien = EnemyPrefab("Alien", typeof(NavMeshAgent), typeof(Animator), typeof(Animation), typeof(TaldaTro_Alien_AI));
+        TaldaTro_Alien_AI ai = alien.GetComponent<TaldaTro_Alien_AI>();
         ai.enemy_type = TaldaTro_Alien_AI.EnemyType.AttackUsingHands;
         TaldaTro_Alien_AI striker = Spawn(alien, new Vector3(0f, 0f, -10f)).GetComponent<TaldaTro_Alien_AI>();
         ai.enemy_type = TaldaTro_Alien_AI.EnemyType.AttackUsingFire;
@@ -340,8 +331,7 @@ public class EnemyTests
     public void Zombie_generator_adds_zombies_on_the_ground_while_at_most_two_exist()
     {
         Scene.Reset();
-        GameObject zombie = Engine.Prefab("Zombie");
-        zombie.tag = "Enemy";
+        GameObject zombie = EnemyPrefab("Zombie");
         GameObject generator = new GameObject("Generator");
         generator.transform.position = new Vector3(5f, 3f, 5f);
         ZombieGenerator spawner = generator.AddComponent<ZombieGenerator>();
