@@ -64,6 +64,11 @@ public static class GameScene
         pistol.transform.position = new Vector3(1f, -1f, 1f);
         pistol.AddComponent<SphereCollider>();
 
+        GameObject medKit = Engine.ResourcePrefabs["med_kit"] = Engine.Prefab("med_kit");
+        medKit.tag = "MediKit";
+        medKit.AddComponent<SphereCollider>();
+        medKit.AddComponent<HitBody_MediKit>();
+
         GameObject zombie = MakeZombie(), mecanimZombie = MakeMecanimZombie();
         GameObject[] enemies = { zombie, mecanimZombie, zombie, mecanimZombie, zombie };
         GameObject start = Make("StartLocation", null);

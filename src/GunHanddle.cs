@@ -7,10 +7,12 @@ using UnityEngine;
 public class GunHanddle : MonoBehaviour {
 
 	gunPurchases gunPurchasesObj;
+	SoundPlayerScript soundObj;
 	float nextFireTime;
 
 	void Start () {
 		gunPurchasesObj = GameObject.Find ("LevelHandler").GetComponent<gunPurchases> ();
+		soundObj = GameObject.Find ("LevelHandler").GetComponent<SoundPlayerScript> ();
 	}
 
 	int ShownGunIndex () {
@@ -24,17 +26,22 @@ public class GunHanddle : MonoBehaviour {
 
 	/// <summary>
 	/// Called every frame while the crosshair is on a target, so the gun's fire rate sets the pace.
-	/// The bullet leaves the main camera along its forward, where the crosshair aims.
+	/// The bullet leaves the main camera along its forward, where the crosshair aims, and what it
+	/// hits sounds. With the gun view hidden the player holds no gun and nothing fires.
 	/// </summary>
 	public void Shoot () {
 		int index = ShownGunIndex ();
-		if (index < 0 || Time.time < nextFireTime) {
+		if (index < 0 || !gunPurchasesObj.snipers [index].gameObject.activeInHierarchy || Time.time < nextFireTime) {
 			return;
 		}
 		Gun gun = gunPurchasesObj.snipers [index];
 		nextFireTime = Time.time + gun.fireRate;
 		Transform cam = Camera.main.transform;
 		Instantiate (gun.bullet, cam.position, cam.rotation);
+		RaycastHit hit;
+		if (Physics.Raycast (cam.position, cam.forward, out hit)) {
+			soundObj.getHitSound (hit.transform.root.name);
+		}
 	}
 
 	public void SwitchGun () {

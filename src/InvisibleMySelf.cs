@@ -36,7 +36,8 @@ public class InvisibleMySelf : MonoBehaviour {
 
 	IEnumerator Fade() {
 		
-		// Alpha falls from 1 in steps of 0.1 every 0.05 s, about eleven steps or roughly 0.55 s.
+		// Alpha falls from 1 in steps of 0.1 every 0.05 s, about eleven steps or roughly 0.55 s,
+		// then the image hides, so the next bite shows it and fades it again.
 		for (float f = 1f; f >= 0; f -= 0.1f) {
 			Color c = blood.GetComponent<Image>().color;
 			c.a = f;
@@ -44,6 +45,7 @@ public class InvisibleMySelf : MonoBehaviour {
 
 			yield return new WaitForSeconds(.05f);
 		}		
+		DisableMee ();
 
 	}
 }

@@ -1,27 +1,24 @@
 using UnityEngine;
 
 /// <summary>
-/// The mission's score and state on LevelHandler. A failed mission ends once: the player's death
-/// sound, and play stops.
+/// The mission's score and state on LevelHandler. A failed mission ends once, when it is set,
+/// whether scoring is on or not: the player's death sound, and play stops.
 /// </summary>
 public class ScoreScript : MonoBehaviour {
 
 	public int myScore;
 	public bool isMediKitGenerated;
-	public bool isMissionFailed;
 
-	bool isMissionEnded;
-	SoundPlayerScript soundObj;
+	bool missionFailed;
 
-	void Start () {
-		soundObj = GetComponent<SoundPlayerScript> ();
-	}
-
-	void Update () {
-		if (isMissionFailed && !isMissionEnded) {
-			isMissionEnded = true;
-			soundObj.PlayMyDeathSound ();
-			Time.timeScale = 0.0f;
+	public bool isMissionFailed {
+		get { return missionFailed; }
+		set {
+			if (value && !missionFailed) {
+				GetComponent<SoundPlayerScript> ().PlayMyDeathSound ();
+				Time.timeScale = 0.0f;
+			}
+			missionFailed = value;
 		}
 	}
 }

@@ -137,10 +137,17 @@ public class status_withOutMecanim : MonoBehaviour {
     }
 
     /// <summary>
-    /// Does not check or change Health and drops no medical kit.
+    /// Like a killing hit it runs only once: an enemy already dead is left alone, and an exploded
+    /// one is dead, so later hits are ignored. Drops no medical kit.
     /// </summary>
     public void DeadByExplosion()
     {
+        if (Health <= 0)
+        {
+            return;
+        }
+        Health = 0;
+
         soundObj.PlayEnemyDeathSound();
 
         headShotLabel.gameObject.SetActive(true);

@@ -89,8 +89,8 @@ namespace UnityEngine
 
     public static class Resources
     {
-        /// <summary>The art is missing: a blank placeholder prefab named after the path.</summary>
-        public static Object Load(string path) => Engine.Prefab(path);
+        /// <summary>The prefab that the host registered under the path, else a blank placeholder named after it.</summary>
+        public static Object Load(string path) => Engine.ResourcePrefabs.TryGetValue(path, out GameObject prefab) ? prefab : Engine.Prefab(path);
     }
 
     /// <summary>Saved settings, kept in a plain text file (PLAYERPREFS_PATH, else playerprefs.txt).</summary>

@@ -13,6 +13,8 @@ namespace UnityEngine
     {
         public const float FrameTime = 1f / 60f;
         public static readonly Dictionary<int, Action> Scenes = new Dictionary<int, Action>();
+        /// <summary>The prefabs that Resources.Load gives, by path, as the host registers them.</summary>
+        public static readonly Dictionary<string, GameObject> ResourcePrefabs = new Dictionary<string, GameObject>();
 
         internal sealed class Pending { public MonoBehaviour target; public string method; public double time; public float repeat; }
         internal sealed class Routine { public MonoBehaviour owner; public IEnumerator body; public int frame; public double wakeAt; }
@@ -27,11 +29,11 @@ namespace UnityEngine
         internal static AsyncOperation loading;
         static bool building;
 
-        /// <summary>Empties the scene, the scene table and every clock, as at a fresh start.</summary>
+        /// <summary>Empties the scene, the scene and resource tables and every clock, as at a fresh start.</summary>
         public static void Reset()
         {
             foreach (GameObject go in objects.ToList()) DestroyNow(go);
-            objects.Clear(); invokes.Clear(); routines.Clear(); doomed.Clear(); Scenes.Clear();
+            objects.Clear(); invokes.Clear(); routines.Clear(); doomed.Clear(); Scenes.Clear(); ResourcePrefabs.Clear();
             now = 0; frame = 0; pendingLoad = -1; loading = null;
             Time.timeScale = 1f; Time.deltaTime = 0f;
             Application.loadedLevel = 0;

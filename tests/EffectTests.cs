@@ -18,8 +18,17 @@ public class EffectTests
         sound.PlayEnemyFireSound();
         sound.PlaySlanderExplosionSound();
         sound.PlayMediKitHit();
-        sound.getHitSound("Robot(Clone)");
-        sound.getHitSound("Zombie(Clone)");
+        GunHanddle gun = Scene.Find<GunHanddle>("Player");
+        Engine.Step();
+        foreach (string target in new[] { "Robot", "Crate" })
+        {
+            GameObject prefab = Engine.Prefab(target);
+            prefab.AddComponent<SphereCollider>();
+            GameObject shot = Object.Instantiate(prefab, Camera.main.transform.position + Camera.main.transform.forward * 5f, Quaternion.identity);
+            gun.Shoot();
+            Object.Destroy(shot);
+            Engine.Run(0.5f);
+        }
         sound.PlayEnemyDeathSound();
         Assert.Equal(new[] { "button", "blood_splatter", "player_hit", "player_death", "enemy_fire", "explosion", "medikit", "hit_metal", "hit_body" },
             Scene.Sounds.Take(9));

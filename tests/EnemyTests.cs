@@ -25,11 +25,13 @@ public class EnemyTests
     public void A_bullet_kills_a_legacy_enemy_for_ten_points_and_an_explosion_likewise()
     {
         Scene.Level(1);
+        Scene.Hub.gunView.SetActive(true);
         status_withOutMecanim shot = EnemyAt("Spawn0"), blown = EnemyAt("Spawn1");
         shot.Health = 20;
         Engine.Step();
         Scene.Find<GunHanddle>("Player").Shoot();
         Engine.Step();
+        shot.DeadByExplosion();
         Assert.Equal(10, Score.myScore);
         Assert.Equal("Untagged", shot.tag);
         Assert.StartsWith("enemy_death", Scene.Sounds.Last());
@@ -37,7 +39,9 @@ public class EnemyTests
         Assert.True(Scene.Hub.HeadShotText.gameObject.activeSelf);
         Assert.Equal("+10 Killed", Scene.Hub.HeadShotText.text);
         blown.DeadByExplosion();
+        blown.ApplyDamage(400, Vector3.zero, 0);
         Assert.Equal(20, Score.myScore);
+        Assert.Equal(2, Scene.Sounds.Count(s => s.StartsWith("enemy_death")));
         Assert.Equal("Untagged", blown.tag);
         Assert.NotNull(GameObject.Find("DeathBlood(Clone)"));
         Engine.Run(1.9f);
@@ -129,9 +133,10 @@ public class EnemyTests
         Assert.True(anim.IsPlaying("run"));
         Engine.Run(3f);
         Assert.True(anim.IsPlaying("attack"));
-        Assert.True(Scene.Hub.bloodImage.activeSelf);
         float health = Scene.Health.healthValue;
-        Engine.Run(2f);
+        while (Scene.Health.healthValue == health) Engine.Step();
+        Assert.True(Scene.Hub.bloodImage.activeSelf);
+        Engine.Run(1.9f);
         Assert.Equal(health - 0.2f, Scene.Health.healthValue, 3);
     }
 

@@ -74,6 +74,10 @@ public class PlayerTests
         button.AddComponent<ButtonClicks>();
         Engine.Step();
         button.SendMessage("OnClick");
+        Engine.Run(0.1f);
+        Assert.Equal(400, target.Health);
+        Scene.Hub.gunView.SetActive(true);
+        button.SendMessage("OnClick");
         button.SendMessage("OnClick");
         Engine.Run(0.1f);
         Assert.Equal(380, target.Health);
@@ -148,10 +152,12 @@ public class PlayerTests
         Assert.Equal(vibrations, Handheld.vibrations);
     }
 
-    [Fact]
-    public void At_zero_the_mission_fails_once_stopping_the_crosshair_and_play()
+    [Theory]
+    [InlineData(1)]
+    [InlineData(18)]
+    public void At_zero_the_mission_fails_once_stopping_the_crosshair_and_play(int level)
     {
-        Scene.Level(18);
+        Scene.Level(level);
         Engine.Step();
         Scene.Health.DecreasePlayerHealth(1f);
         Engine.Step();
@@ -164,13 +170,19 @@ public class PlayerTests
     }
 
     [Fact]
-    public void A_med_kit_refills_the_bar()
+    public void A_kit_dropped_by_a_kill_is_shot_and_refills_the_bar()
     {
-        Scene.Level(18);
+        Scene.Level(2);
+        EnemyAhead().Health = 20;
         Engine.Step();
         Scene.Health.DecreasePlayerHealth(0.5f);
-        Scene.Health.isMediKitGet = true;
-        Engine.Run(1f);
+        Random.InitState(0); // a draw that drops a kit
+        Engine.Run(0.2f);
+        GameObject kit = GameObject.Find("med_kit(Clone)");
+        Camera.main.transform.LookAt(kit.transform.position);
+        Engine.Run(3f);
+        Assert.True(kit == null);
+        Assert.Equal(1, Scene.Sounds.Count(s => s == "medikit"));
         Assert.True(Scene.Health.healthValue >= 1f);
         Assert.Equal(Scene.Health.healthValue, Scene.Health.healthBar.fillAmount);
         Assert.False(Scene.Health.isMediKitGet);
@@ -187,10 +199,15 @@ public class PlayerTests
         Assert.NotEqual(Vector3.zero, shake.transform.localPosition);
         Engine.Run(0.6f);
         Assert.False(shake.enabled);
-        Scene.Hub.bloodImage.SetActive(true);
-        Engine.Run(0.3f);
-        Assert.InRange(Scene.Hub.bloodImage.GetComponent<Image>().color.a, 0.3f, 0.7f);
-        Engine.Run(0.6f);
-        Assert.True(Scene.Hub.bloodImage.GetComponent<Image>().color.a < 0.15f);
+        for (int bite = 0; bite < 2; bite++)
+        {
+            Scene.Hub.bloodImage.SetActive(true);
+            Assert.Equal(1f, Scene.Hub.bloodImage.GetComponent<Image>().color.a);
+            Engine.Run(0.3f);
+            Assert.InRange(Scene.Hub.bloodImage.GetComponent<Image>().color.a, 0.3f, 0.7f);
+            Engine.Run(0.3f);
+            Assert.True(Scene.Hub.bloodImage.GetComponent<Image>().color.a < 0.15f);
+            Assert.False(Scene.Hub.bloodImage.activeSelf);
+        }
     }
 }
