@@ -11,8 +11,9 @@ public class GunHanddle : MonoBehaviour {
 	float nextFireTime;
 
 	void Start () {
-		gunPurchasesObj = GameObject.Find ("LevelHandler").GetComponent<gunPurchases> ();
-		soundObj = GameObject.Find ("LevelHandler").GetComponent<SoundPlayerScript> ();
+		GameObject levelHandlerObj = GameObject.Find ("LevelHandler");
+		gunPurchasesObj = levelHandlerObj.GetComponent<gunPurchases> ();
+		soundObj = levelHandlerObj.GetComponent<SoundPlayerScript> ();
 	}
 
 	int ShownGunIndex () {
