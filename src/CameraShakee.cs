@@ -6,6 +6,7 @@ public class CameraShakee : MonoBehaviour
     float t;
     bool isParticalExecute;
     int rand;
+    Vector3 startPosition;
     // Use this for initialization
     void Start()
     {
@@ -18,6 +19,7 @@ public class CameraShakee : MonoBehaviour
         // These values are reset on every enable, so each hit gives a fresh one-second shake.
         rand = Random.Range(2, 6);
         isInjured = true;
+        startPosition = transform.localPosition;
         t = 1f;
     }
     // Update is called once per frame
@@ -30,14 +32,17 @@ public class CameraShakee : MonoBehaviour
             float y = Random.Range(0.1f, -0.1f);
             float z = Random.Range(0.1f, -0.1f);
 
-            // Each frame adds a random offset of up to 0.1 on y and z. The offsets are never
-            // undone.
+            // Each frame adds a random offset of up to 0.1 on y and z; the start position is
+            // restored when the shake ends.
             transform.position += new Vector3(x, y, z);
         }
 
-        // The script disables itself after one second.
+        // The script restores the camera and disables itself after one second.
         if (t <= 0)
+        {
+            transform.localPosition = startPosition;
             GetComponent<CameraShakee>().enabled = false;
+        }
 
     }
 }

@@ -60,11 +60,12 @@ public class Enemy_Terror2AI : MonoBehaviour {
 				{
 					print("Firing");
 					// Each frame the player is in view queues another call, and firing turns on 1
-					// s after the first one.
+					// s after the first one; losing sight cancels the queued calls.
 					Invoke("StartFiringMethod", 1);
 				}
 				else{
 					print("stop Firing");
+					CancelInvoke("StartFiringMethod");
 					GetComponentInChildren<EnemyFire>().enabled = false;
 					if(isReadyForFire == false ){
 						isReadyForFire = true;
@@ -80,6 +81,7 @@ public class Enemy_Terror2AI : MonoBehaviour {
 			
 			agent.speed = 2;
 
+			CancelInvoke("StartFiringMethod");
 			GetComponentInChildren<EnemyFire>().enabled = false;
 
 			anim.SetBool ("isReached", false);

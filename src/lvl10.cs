@@ -44,7 +44,7 @@ public class lvl10 : MonoBehaviour
         {
             totalEnemiesGenerated++;
             int farestPoint = GetFarestDistance();
-            Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length - 1)], allPositions[UnityEngine.Random.Range(0, allPositions.Length)].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length)], allPositions[UnityEngine.Random.Range(0, allPositions.Length)].transform.position, Quaternion.identity);
         }
     }
     /// <summary>

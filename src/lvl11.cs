@@ -16,7 +16,7 @@ public class lvl11 : MonoBehaviour
     void OnEnable()
     {
         totalEnemiesGenerated = 0;
-        Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
         // Every second after a 2 second delay.
         InvokeRepeating("EnemyGenrator", 2f, 1f);
     }
@@ -32,7 +32,7 @@ public class lvl11 : MonoBehaviour
         if (AllZomb.Length < 2 && totalEnemiesGenerated < 5)
         {
             totalEnemiesGenerated++;
-            Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length - 1)], allPositions[UnityEngine.Random.Range(0, allPositions.Length - 1)].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length)], allPositions[UnityEngine.Random.Range(0, allPositions.Length)].transform.position, Quaternion.identity);
         }
     }
 }

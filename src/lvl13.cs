@@ -25,8 +25,8 @@ public class lvl13 : MonoBehaviour {
         totalEnemiesGenerated = 0;
         myPlayer.transform.position = newLocation.transform.position;
         myPlayer.transform.rotation = newLocation.transform.localRotation;
-        Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
-        Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
         InvokeRepeating("EnemyGenrator", 2f, 1f);
     }
 	// Update is called once per frame
@@ -48,7 +48,7 @@ public class lvl13 : MonoBehaviour {
                 Instantiate(slander, slanderPosition.transform.position, Quaternion.identity);
             }
       
-            Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length - 1)], allPositions[UnityEngine.Random.Range(0, allPositions.Length - 1)].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length)], allPositions[UnityEngine.Random.Range(0, allPositions.Length)].transform.position, Quaternion.identity);
         }
     }
 }

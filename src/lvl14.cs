@@ -27,8 +27,8 @@ public class lvl14 : MonoBehaviour
         totalEnemiesGenerated = 0;
         myPlayer.transform.position = newLocation.transform.position;
         myPlayer.transform.rotation = newLocation.transform.localRotation;
-        Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
-        Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length - 1)], allPositions[1].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length)], allPositions[1].transform.position, Quaternion.identity);
         // Both the slander wave and the repeating check first run 5 seconds after enable.
         Invoke("EEE",5f);
         InvokeRepeating("EnemyGenrator", 5f, 2f);
@@ -46,9 +46,9 @@ public class lvl14 : MonoBehaviour
         {
             totalEnemiesGenerated++;
           
-                // Positions are drawn starting at index 3, so allPositions needs more than 4
+                // Positions are drawn starting at index 3, so allPositions needs more than 3
                 // entries for this range to be valid.
-                Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length - 1)], allPositions[UnityEngine.Random.Range(3, allPositions.Length - 1)].transform.position, Quaternion.identity);
+                Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length)], allPositions[UnityEngine.Random.Range(3, allPositions.Length)].transform.position, Quaternion.identity);
             
 
         }
@@ -56,7 +56,7 @@ public class lvl14 : MonoBehaviour
     void EEE()
     {
         Instantiate(slander, slanderPos.transform.position, Quaternion.identity);
-        Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length - 1)], allPositions[2].transform.position, Quaternion.identity);
-            Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length - 1)], allPositions[3].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length)], allPositions[2].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length)], allPositions[3].transform.position, Quaternion.identity);
     }
 }

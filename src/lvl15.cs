@@ -44,7 +44,7 @@ public class lvl15 : MonoBehaviour
             {
                 Instantiate(slander, slanderPos.transform.position, Quaternion.identity);
             }
-            Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length - 1)], allPositions[UnityEngine.Random.Range(0, allPositions.Length - 1)].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length)], allPositions[UnityEngine.Random.Range(0, allPositions.Length)].transform.position, Quaternion.identity);
 
 
         }
@@ -64,7 +64,7 @@ public class lvl15 : MonoBehaviour
             {
                 gameTimer = 2f;
             }
-            Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length - 1)], allPositions[UnityEngine.Random.Range(0, allPositions.Length - 1)].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[UnityEngine.Random.Range(0, myEnemy.Length)], allPositions[UnityEngine.Random.Range(0, allPositions.Length)].transform.position, Quaternion.identity);
         }
         else if (totalEnemiesGenerated >= 30)
             CancelInvoke("EnemyGenrator");

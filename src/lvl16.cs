@@ -36,9 +36,9 @@ public class lvl16 : MonoBehaviour {
 		// Polls every 0.1 s so the level is topped back up almost as soon as an enemy tag drops
 		// below four.
 		InvokeRepeating("EnemyGenrator", 0.1f, 0.1f);
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[1].transform.position, Quaternion.identity);
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[2].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[1].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[2].transform.position, Quaternion.identity);
 		
 	}
 
@@ -47,7 +47,7 @@ public class lvl16 : MonoBehaviour {
 		GameObject[] allEnemies = GameObject.FindGameObjectsWithTag ("Enemy");
 		if (allEnemies.Length < 4) {
 			// Start index 3 keeps top-up spawns off the three opening positions.
-			Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[Random.Range (3, allPositions.Length - 1)].transform.position, Quaternion.identity);
+			Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[Random.Range (3, allPositions.Length)].transform.position, Quaternion.identity);
 		}
 	}
 
@@ -65,7 +65,7 @@ public class lvl16 : MonoBehaviour {
 				gameTimer = 2;
 			}
 			
-			Instantiate (myEnemy[Random.Range (0, myEnemy.Length - 1)], allPositions[Random.Range (3, allPositions.Length - 1)].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range (0, myEnemy.Length)], allPositions[Random.Range (3, allPositions.Length)].transform.position, Quaternion.identity);
 		}
 		else if(totalEnemiesGenerated >= 10)
 		{

@@ -27,9 +27,9 @@ public class lvl17 : MonoBehaviour {
 		myPlayer.transform.position = newLocation.transform.position;
 		myPlayer.transform.rotation = newLocation.transform.localRotation;
 		
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[1].transform.position, Quaternion.identity);
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[2].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[1].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[2].transform.position, Quaternion.identity);
 		
 		Instantiate (slander, salnderPos.transform.position, Quaternion.identity);
 		// First check after 2 s, then once a second.
@@ -48,7 +48,7 @@ public class lvl17 : MonoBehaviour {
 		if (allEnemies.Length < 5 && totalEnemiesGenerated < 8) {
 			totalEnemiesGenerated++;
 			int index = GetFarestDistance();
-			Instantiate (myEnemy[Random.Range (0, myEnemy.Length - 1)], allPositions[index].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range (0, myEnemy.Length)], allPositions[index].transform.position, Quaternion.identity);
 			// Fires once, when the sixth extra enemy is spawned.
 			if(totalEnemiesGenerated == 6)
 			{

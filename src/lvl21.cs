@@ -18,7 +18,7 @@ public class lvl21 : MonoBehaviour {
 	{
 		totalEnemiesGenerated = 0;
 		
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
 		
 		InvokeRepeating("EnemyGenrator", 2f, 1f);
 	}
@@ -32,9 +32,7 @@ public class lvl21 : MonoBehaviour {
 		// Spawns only while fewer than two enemies exist, with at most five extra enemies.
 		if (allEnemies.Length < 2 && totalEnemiesGenerated < 5) {
 			totalEnemiesGenerated++;
-			// The exclusive upper bound of Random.Range means the last prefab and last position
-			// are never chosen.
-			Instantiate (myEnemy[Random.Range (0, myEnemy.Length - 1)], allPositions[Random.Range(0, allPositions.Length - 1)].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range (0, myEnemy.Length)], allPositions[Random.Range(0, allPositions.Length)].transform.position, Quaternion.identity);
 		}
 	}
 }

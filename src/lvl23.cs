@@ -24,7 +24,7 @@ public class lvl23 : MonoBehaviour {
 
 		totalEnemiesGenerated = 0;
 		
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
 		
 		InvokeRepeating("EnemyGenrator", 2f, 1f);
 	}

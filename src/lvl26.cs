@@ -36,9 +36,9 @@ public class lvl26 : MonoBehaviour {
 		// Starts before the opening enemies spawn, but its first tick is 0.1 s later, so it sees
 		// them.
 		InvokeRepeating("EnemyGenrator", 0.1f, 0.1f);
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[1].transform.position, Quaternion.identity);
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[2].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[1].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[2].transform.position, Quaternion.identity);
 		
 	}
 
@@ -46,9 +46,8 @@ public class lvl26 : MonoBehaviour {
 	{
 		GameObject[] allEnemies = GameObject.FindGameObjectsWithTag ("Enemy");
 		if (allEnemies.Length < 4) {
-			// Start index 3 keeps top-ups off the opening positions; the last position is excluded
-			// by the exclusive bound.
-			Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[Random.Range (3, allPositions.Length - 1)].transform.position, Quaternion.identity);
+			// Start index 3 keeps top-ups off the opening positions.
+			Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[Random.Range (3, allPositions.Length)].transform.position, Quaternion.identity);
 		}
 	}
 
@@ -66,7 +65,7 @@ public class lvl26 : MonoBehaviour {
 				gameTimer = 2;
 			}
 			
-			Instantiate (myEnemy[Random.Range (0, myEnemy.Length - 1)], allPositions[Random.Range (3, allPositions.Length - 1)].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range (0, myEnemy.Length)], allPositions[Random.Range (3, allPositions.Length)].transform.position, Quaternion.identity);
 		}
 		else if(totalEnemiesGenerated >= 10)
 		{

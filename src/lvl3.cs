@@ -25,7 +25,7 @@ public class lvl3 : MonoBehaviour {
 		myPlayer.transform.position = newLocation.transform.position;
 		myPlayer.transform.rotation = newLocation.transform.localRotation;
 		
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
 
 		InvokeRepeating("EnemyGenrator", 2f, 1f);
 	}
@@ -38,8 +38,7 @@ public class lvl3 : MonoBehaviour {
 		GameObject[] allEnemies = GameObject.FindGameObjectsWithTag ("Enemy");
 		if (allEnemies.Length < 2 && totalEnemiesGenerated < 5) {
 			totalEnemiesGenerated++;
-			// Exclusive upper bounds leave out the last prefab and last position.
-			Instantiate (myEnemy[Random.Range (0, myEnemy.Length - 1)], allPositions[Random.Range(0, allPositions.Length - 1)].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range (0, myEnemy.Length)], allPositions[Random.Range(0, allPositions.Length)].transform.position, Quaternion.identity);
 		}
 	}
 }

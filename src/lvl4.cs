@@ -21,10 +21,9 @@ public class lvl4 : MonoBehaviour {
 		myPlayer.transform.position = newLocation.transform.position;
 		myPlayer.transform.rotation = newLocation.transform.localRotation;
 		
-		// The exclusive bound means the last prefab is never chosen.
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[1].transform.position, Quaternion.identity);
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[2].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[1].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[2].transform.position, Quaternion.identity);
 	}
 
 	void Update () {

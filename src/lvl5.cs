@@ -47,9 +47,9 @@ public class lvl5 : MonoBehaviour {
 		// One extra enemy at position 2 at 4 s, on top of the capped generator.
 		Invoke ("EnemyG", 4f);
 		
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[7].transform.position, Quaternion.identity);
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[8].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[7].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[8].transform.position, Quaternion.identity);
 		
 		Instantiate (slander, salnderPos.transform.position, Quaternion.identity);
 		InvokeRepeating("EnemyGenrator", 2f, 1f);
@@ -82,7 +82,7 @@ public class lvl5 : MonoBehaviour {
 		if (allEnemies.Length < 2 && totalEnemiesGenerated < 3) {
 			totalEnemiesGenerated++;
 			int index = GetFarestDistance();
-			Instantiate (myEnemy[Random.Range (0, myEnemy.Length - 1)], allPositions[index].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range (0, myEnemy.Length)], allPositions[index].transform.position, Quaternion.identity);
 		}
 	}
 	
@@ -139,6 +139,6 @@ public class lvl5 : MonoBehaviour {
 
 	void EnemyG()
 	{
-		Instantiate (myEnemy [Random.Range (0, myEnemy.Length - 1)], allPositions[2].transform.position, Quaternion.identity);
+		Instantiate (myEnemy [Random.Range (0, myEnemy.Length)], allPositions[2].transform.position, Quaternion.identity);
 	}
 }

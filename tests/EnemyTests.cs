@@ -206,6 +206,8 @@ public class EnemyTests
         EnemyFire fire = ai.firePoint.AddComponent<EnemyFire>();
         fire.bullet = Missile();
         fire.enabled = false;
+        ai.firePoint.transform.localPosition = new Vector3(0f, 0.3f, 0f);
+        fire.bullet.GetComponent<SphereCollider>().radius = 0.2f;
         GameObject enemy = Spawn(terror, new Vector3(0f, 0f, -20f));
         Engine.Run(3f);
         Assert.False(enemy.GetComponent<NavMeshAgent>().isStopped);
