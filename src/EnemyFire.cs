@@ -42,9 +42,9 @@ public class EnemyFire : MonoBehaviour
     void KK()
     {
 
-        GameObject fire = Instantiate(bullet, transform.position, transform.root.rotation) as GameObject;
+        GameObject fire = Instantiate(bullet, transform.position, transform.root.rotation);
         fire.GetComponent<Rigidbody>().AddForce(transform.root.forward * 500f);
         // Each bullet is removed after two seconds whether or not it hits.
-        Destroy(fire.gameObject, 2f);
+        Destroy(fire, 2f);
     }
 }

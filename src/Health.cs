@@ -41,7 +41,7 @@ public class Health : MonoBehaviour
             // The tag is cleared first so that tag checks in other scripts stop treating it as an
             // Enemy before Destroy takes effect.
             transform.root.tag = "Untagged";
-            Destroy((GameObject)transform.root.gameObject);
+            Destroy(transform.root.gameObject);
         }
     }
 

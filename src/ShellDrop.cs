@@ -41,7 +41,7 @@ public class ShellDrop : MonoBehaviour {
 
 		if(ParticleHit)
         {
-			GameObject particle = Instantiate(ParticleHit,transform.position,transform.rotation) as GameObject;
+			GameObject particle = Instantiate(ParticleHit,transform.position,transform.rotation);
             Destroy(particle,3.0f);
 		}
 	}

@@ -54,7 +54,7 @@ public class TouchListner3dObject : MonoBehaviour {
 						// The new tag marks the generator as touched, and its sound goes to full
 						// volume.
 						hitInfo.collider.gameObject.tag = "Gen";
-						hitInfo.collider.gameObject.gameObject.GetComponent<AudioSource>().volume = 1f;
+						hitInfo.collider.gameObject.GetComponent<AudioSource>().volume = 1f;
 			
 				}
 			

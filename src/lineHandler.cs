@@ -37,7 +37,7 @@ public class lineHandler : MonoBehaviour
     public void ShootBullet()
     {
          
-        GameObject fire = Instantiate(bullet, transform.position, transform.rotation) as GameObject;
+        GameObject fire = Instantiate(bullet, transform.position, transform.rotation);
         fire.GetComponent<Rigidbody>().velocity = transform.forward * bulletSpeed;
         soundObj.PlayEnemyFireSound();
     }
