@@ -30,7 +30,6 @@ public class ColliderDetection : MonoBehaviour
         {
             if (hit.transform.root.tag == "Enemy"|| hit.transform.root.tag=="MediKit")
             {
-                RectTransform crossHair = whiteCrossHair.GetComponent<RectTransform>();
                 whiteCrossHair.color = Color.red;
                 whiteCrossHair.GetComponent<Animation>().Play("anim_cross");
                 // The gun fires on every frame the crosshair stays on an Enemy or MediKit.

@@ -41,7 +41,6 @@ public class Enemy_Terror2AI : MonoBehaviour {
 			
 			agent.speed = 0;
 
-			float angleFoundd = Vector3.Angle (transform.forward, playerTarget.transform.position - transform.position);
 			
 			RaycastHit hit;
 			

@@ -32,7 +32,6 @@ public class LoadingScriptt : MonoBehaviour {
 		
 		while (!async.isDone) {
 
-			int progressValue = (int)( async.progress * 100f ) ;
 																									
 			// Async progress is 0..1, the same range fillAmount takes.
 			progressBarrr.fillAmount = async.progress;																									

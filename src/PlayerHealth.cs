@@ -51,7 +51,6 @@ public class PlayerHealth : MonoBehaviour {
 		if (isMediKitGet) {
 			if (healthValue < 1) {
 				healthValue += 0.01f;
-				float one = healthBar.fillAmount;
 				healthBar.fillAmount = healthValue;
 			}
 			else
@@ -69,7 +68,6 @@ public class PlayerHealth : MonoBehaviour {
 	public void  DecreasePlayerHealth ( float v ){
 		
 		healthValue -= v;
-		float one = healthBar.fillAmount;
 		
 		if (healthValue > 0) {
 

@@ -59,7 +59,6 @@ public class SplashScript : MonoBehaviour {
 		
 		while (!async.isDone) {
 			
-			int progressValue = (int)( async.progress * 100f ) ;
 																									
 			progressBarrr.fillAmount = async.progress;																									
 			yield return 0;

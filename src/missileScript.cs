@@ -32,7 +32,6 @@ public class missileScript : MonoBehaviour
         // collider.
         if (col.transform.root.tag == "Player")
         {
-            string otherName = col.transform.root.name;
             RaycastHit hit;
             if (Physics.Raycast(transform.position, transform.forward, out hit))
             {
