@@ -12,7 +12,7 @@ public class AutoDeActive : MonoBehaviour {
 	/// shown.
 	/// </summary>
 	void OnEnable (){
-		Invoke ("S",(Timerr));
+		Invoke ("Deactivate", Timerr);
 	}
 	
 	// Update is called once per frame
@@ -20,7 +20,7 @@ public class AutoDeActive : MonoBehaviour {
 	
 	}
 
-	void S(){
+	void Deactivate(){
 		this.gameObject.SetActive (false);
 	}
 }

@@ -11,7 +11,7 @@ public class AutoDestroy : MonoBehaviour {
 	/// Scheduled on each enable, and the object is destroyed Timerr seconds later.
 	/// </summary>
 	void OnEnable (){
-		Destroy (this.gameObject , (Timerr));
+		Destroy (this.gameObject , Timerr);
 	}
 	
 	// Update is called once per frame

@@ -25,9 +25,9 @@ public class EnemyFire : MonoBehaviour
             // The tag is checked only at enable time. A later tag change does not stop firing
             // until the object is disabled.
             if (transform.root.tag == "Enemy")
-            InvokeRepeating("KK", 0.4f, 0.7f);
+            InvokeRepeating("ShootBullet", 0.4f, 0.7f);
         else
-            CancelInvoke("KK");
+            CancelInvoke("ShootBullet");
 
 
 
@@ -36,10 +36,10 @@ public class EnemyFire : MonoBehaviour
 
     void OnDisable()
     {
-        CancelInvoke("KK");
+        CancelInvoke("ShootBullet");
 
     }
-    void KK()
+    void ShootBullet()
     {
 
         GameObject fire = Instantiate(bullet, transform.position, transform.root.rotation);

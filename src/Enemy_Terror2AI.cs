@@ -31,7 +31,7 @@ public class Enemy_Terror2AI : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		Vector3 tempVector3 = playerTarget.transform.position - transform.position;
+		Vector3 directionToPlayer = playerTarget.transform.position - transform.position;
 		transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (playerTarget.transform.position - transform.position), Time.deltaTime * 1.0f);
 		if (agent.remainingDistance <= 10) {
 			
@@ -47,7 +47,7 @@ public class Enemy_Terror2AI : MonoBehaviour {
 
 			// No max distance is given, so the ray reaches the player at any range unless
 			// something is in between.
-			if ( Physics.Raycast( transform.position, tempVector3, out hit ))
+			if ( Physics.Raycast( transform.position, directionToPlayer, out hit ))
 			{
 				// draw a line
 				

@@ -26,9 +26,9 @@ public class LoadingScriptt : MonoBehaviour {
 
 	}
 
-	IEnumerator LoadLevel1(int s){
+	IEnumerator LoadLevel1(int sceneIndex){
 		
-		AsyncOperation async = Application.LoadLevelAsync (s);
+		AsyncOperation async = Application.LoadLevelAsync (sceneIndex);
 		
 		while (!async.isDone) {
 

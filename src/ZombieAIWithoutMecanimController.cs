@@ -68,8 +68,8 @@ public class ZombieAIWithoutMecanimController : MonoBehaviour {
 
                 // Range(2, 5) yields 2, 3 or 4, so the first player animation plays on about one
                 // frame in three and the second on the rest.
-                int ransound = UnityEngine.Random.Range(2, 5);
-                             if (ransound == 3)
+                int randomAnim = UnityEngine.Random.Range(2, 5);
+                             if (randomAnim == 3)
                                  {
                                  // This runs every frame in range, so the player animation
                                  // restarts each frame, and an object named "Player" must exist.

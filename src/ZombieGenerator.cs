@@ -12,7 +12,7 @@ public class ZombieGenerator : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        InvokeRepeating("G", 2f, 2f);
+        InvokeRepeating("GenerateZombie", 2f, 2f);
     }
 
     // Update is called once per frame
@@ -37,7 +37,7 @@ public class ZombieGenerator : MonoBehaviour
         return finalPosition;
 
     }
-    void G()
+    void GenerateZombie()
     {
         GameObject[] AllZomb = GameObject.FindGameObjectsWithTag("Enemy");
         // With at most 2 enemies present one more is added, so the count tops out at 3 from this
@@ -45,8 +45,8 @@ public class ZombieGenerator : MonoBehaviour
         if (AllZomb.Length <= 2)
         {
 
-            Vector3 po = GetRandomPoint();
-            Instantiate(zombie, po, Quaternion.identity);
+            Vector3 randomPoint = GetRandomPoint();
+            Instantiate(zombie, randomPoint, Quaternion.identity);
         }
     }
 }

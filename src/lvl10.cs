@@ -53,17 +53,17 @@ public class lvl10 : MonoBehaviour
     /// </summary>
     int GetFarestDistance()
     {
-        float distBetweenTwo = 1;
-        int f = 0;
+        float maxDistanceTemp = 1;
+        int lastIndex = 0;
         for (int i = 0; i < allPositions.Length; i++)
         {
-            float Dist = Vector3.Distance(allPositions[i].transform.position, Camera.main.transform.position);
-            if (Dist >= distBetweenTwo)
+            float distance = Vector3.Distance(allPositions[i].transform.position, Camera.main.transform.position);
+            if (distance >= maxDistanceTemp)
             {
-                distBetweenTwo = Dist;
-                f = i;
+                maxDistanceTemp = distance;
+                lastIndex = i;
             }
         }
-        return f;
+        return lastIndex;
     }
 }
