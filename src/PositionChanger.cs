@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class PositionChanger : MonoBehaviour {
-	public PositionChanger(){}
 	/// <summary>
 	/// Subscribe on enable and unsubscribe on disable so static events stop calling this object
 	/// once disabled.
